@@ -27,7 +27,7 @@ namespace erp.Server {
             } catch {
             }
             webPath = doc.SelectSingleNode("update").Attributes["webpath"].Value.ToString();
-            absPath = Application.StartupPath + "\\pdaFileList\\";
+            absPath = Path.Combine(Application.StartupPath, "pdaFileList") + Path.DirectorySeparatorChar;
             getFile(absPath, fileList, doc);
 
             doc.SelectSingleNode("update").Attributes["count"].Value = filecount.ToString();
@@ -46,7 +46,7 @@ namespace erp.Server {
                 xe = xd.CreateElement("file");
                 xe.SetAttribute("name", fi.Name);
                 // Path relative to the pdaFileList folder, e.g. "...\pdaFileList\sub\a.dll"
-                // becomes "sub\a.dll"; this relies on absPath ending in a backslash.
+                // becomes "sub\a.dll"; this relies on absPath ending in the platform's separator.
                 xe.SetAttribute("virname", fi.FullName.Replace(absPath, ""));
                 xe.SetAttribute("size", fi.Length.ToString());
                 xe.SetAttribute("lastwritedate", fi.LastWriteTime.ToString());
