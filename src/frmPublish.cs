@@ -26,7 +26,7 @@ namespace erp.Server {
                 fileList.RemoveAll();
             } catch {
             }
-            webPath = doc.SelectSingleNode("update").Attributes["webpath"].Value.ToString();
+            webPath = doc.SelectSingleNode("update").Attributes["webpath"].Value;
             absPath = Path.Combine(Application.StartupPath, "pdaFileList") + Path.DirectorySeparatorChar;
             getFile(absPath, fileList, doc);
 
